@@ -18,9 +18,9 @@ public class DisplaySpeedCS : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		// The cap tests raw speed; below it, speed times Mutiplier truncates, 2 × 120.7 gives
-		// "241MPH".
-		if(ParentIMove.speed > 380)
+		// The cap tests the shown value, speed times Mutiplier; below it the value truncates, 2 ×
+		// 120.7 gives "241MPH".
+		if(Mutiplier * ParentIMove.speed > 380)
 		{
 			MyText.text = "380MPH";
 		}

@@ -8,17 +8,21 @@ public class InappPurchases : MonoBehaviour
 
     void Start()
     {
+        InAppBilling.Init(publicKey);
     }
 
     void OnEnable()
     {
+        InAppBilling.PurchaseSucceeded += verification;
     }
 
     void OnDisable()
     {
+        InAppBilling.PurchaseSucceeded -= verification;
     }
 
 	public void Buy(string sku){
+        InAppBilling.Purchase(sku);
 	}
 
     private void verify()

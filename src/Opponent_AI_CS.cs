@@ -140,8 +140,8 @@ if (PlayerPrefs.GetInt("OPPONENT_CAR", 0) == 0) {
 
 void EnableFollow()
 {
-// No colour is picked for value 0, even though ActivateAcquiredCar shows OppCar1 then.
-if (PlayerPrefs.GetInt("OPPONENT_CAR", 0) == 1) {
+// Values 0 and 1 both show OppCar1, so both repaint it.
+if (PlayerPrefs.GetInt("OPPONENT_CAR", 0) == 0 || PlayerPrefs.GetInt("OPPONENT_CAR", 0) == 1) {
 ColManCar1.ChooseRandomColor();
 } else if (PlayerPrefs.GetInt("OPPONENT_CAR", 0) == 2) {
 ColManCar2.ChooseRandomColor();

@@ -131,7 +131,9 @@ if(PlayerMover.currentPoint >= MaxWayPointNumber - ShiftingStopThreshold && Play
 	}
 else if (PlayerMover.currentPoint == Mover.currentPoint + 1 && !Delay && PlayerPrefs.GetString("LEVEL_FAILED_REASON", "No Reason") != "Destroyed")
 	{
-	// A zero-delay Invoke runs ShiftForward on a later frame, not at once.
+	// A zero-delay Invoke runs ShiftForward on a later frame, not at once, so Delay is set now to
+	// keep the next frame from queuing a second shift.
+	Delay = true;
 	Invoke ("ShiftForward", 0);
 	}
 }
