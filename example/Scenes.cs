@@ -159,12 +159,26 @@ public static class Scenes
         return box;
     }
 
-    static Rigidbody FrozenBody(GameObject go)
+    /// <summary>An opponent's body: tagged, frozen, without gravity, with a box.</summary>
+    static GameObject OpponentBody(string name, GameObject parent)
     {
+        GameObject go = Make(name, parent);
+        go.tag = "Opponent";
         Rigidbody body = go.AddComponent<Rigidbody>();
         body.useGravity = false;
         body.constraints = RigidbodyConstraints.FreezeAll;
-        return body;
+        Box(go);
+        return go;
+    }
+
+    /// <summary>An opponent's driver, on that point of the track, following its mover.</summary>
+    static T Driver<T>(string name, GameObject group, iMove mover, Vector3[] track, int point) where T : MonoBehaviour, new()
+    {
+        GameObject go = Make(name, group);
+        go.transform.position = track[point];
+        T driver = go.AddComponent<T>();
+        go.AddComponent<ObjectFollowCS>().Target = mover.transform;
+        return driver;
     }
 
     static iMove OpponentMover(string name, GameObject group, Vector3[] track)
@@ -184,26 +198,18 @@ public static class Scenes
         GameObject group = Make(name, parent, false);
 
         iMove racerMover = OpponentMover("RacerMover", group, track);
-        GameObject racer = Make("Racer", group);
-        racer.transform.position = track[3];
-        Opponent_AI_New racerAI = racer.AddComponent<Opponent_AI_New>();
-        ObjectFollowCS racerFollow = racer.AddComponent<ObjectFollowCS>();
-        racerFollow.Target = racerMover.transform;
+        Opponent_AI_New racerAI = Driver<Opponent_AI_New>("Racer", group, racerMover, track, 3);
         racerAI.Mover = racerMover;
         racerAI.PlayerMover = player;
         racerAI.MyMoverTransform = racerMover.transform;
-        racerAI.CarLane = 0;
         racerAI.StartingPoint = 3;
-        GameObject racerBody = Make("RacerBody", racer);
-        racerBody.tag = "Opponent";
+        GameObject racerBody = OpponentBody("RacerBody", racerAI.gameObject);
         racerAI.MyInnerBody = racerBody.transform;
         OppOnCrashNew racerCrash = racerBody.AddComponent<OppOnCrashNew>();
         racerCrash.gmCS = manager;
         racerCrash.ParentAI = racerAI;
-        racerCrash.ParentMover = racerFollow;
+        racerCrash.ParentMover = racerAI.GetComponent<ObjectFollowCS>();
         racerCrash.DeactivateTyreDirt = true;
-        FrozenBody(racerBody);
-        Box(racerBody);
         racerBody.AddComponent<Animation>();
         racerCrash.TyreDirt = Make("TyreDirt", racerBody);
         GameObject car = Make("RacerCar", racerBody);
@@ -223,24 +229,16 @@ public static class Scenes
         racerAI.weaponController.projectile = rocket;
 
         iMove cruiserMover = OpponentMover("CruiserMover", group, track);
-        GameObject cruiser = Make("Cruiser", group);
-        cruiser.transform.position = track[5];
-        Opponent_AI_CS cruiserAI = cruiser.AddComponent<Opponent_AI_CS>();
-        ObjectFollowCS cruiserFollow = cruiser.AddComponent<ObjectFollowCS>();
-        cruiserFollow.Target = cruiserMover.transform;
+        Opponent_AI_CS cruiserAI = Driver<Opponent_AI_CS>("Cruiser", group, cruiserMover, track, 5);
         cruiserAI.Mover = cruiserMover;
         cruiserAI.PlayerMover = player;
         cruiserAI.MyMoverTransform = cruiserMover.transform;
-        cruiserAI.CarLane = 0;
         cruiserAI.StartingPoint = 5;
-        GameObject cruiserBody = Make("CruiserBody", cruiser);
-        cruiserBody.tag = "Opponent";
+        GameObject cruiserBody = OpponentBody("CruiserBody", cruiserAI.gameObject);
         cruiserAI.MyInnerBody = cruiserBody.transform;
         OppOnCrashCS cruiserCrash = cruiserBody.AddComponent<OppOnCrashCS>();
         cruiserCrash.ParentAI = cruiserAI;
-        cruiserCrash.ParentMover = cruiserFollow;
-        FrozenBody(cruiserBody);
-        Box(cruiserBody);
+        cruiserCrash.ParentMover = cruiserAI.GetComponent<ObjectFollowCS>();
         GameObject[] cars = new GameObject[5];
         OppCarColorManagerCS[] colours = new OppCarColorManagerCS[5];
         for (int i = 0; i < 5; i++)
