@@ -179,7 +179,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         internal Quaternion localRotation = Quaternion.identity;
 
-        public Transform parent { get { return parentTransform; } set { SetParent(value); } }
+        public Transform parent { get { return parentTransform; } }
 
         /// <summary>Keeps the world position and rotation, as Unity does.</summary>
         public void SetParent(Transform t)
