@@ -76,7 +76,9 @@ public class PlayerFuelManagerCS : MonoBehaviour
 				GMCS.ShowLevelFailedObjects ();
 			}
 
-			PlayerPrefs.SetString ("LEVEL_FAILED_REASON", "Fuel Ended");
+			if (PlayerPrefs.GetString("LEVEL_FAILED_REASON", "No Reason")=="No Reason") {
+				PlayerPrefs.SetString ("LEVEL_FAILED_REASON", "Fuel Ended");
+			}
 		}
 	}
 }

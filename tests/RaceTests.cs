@@ -121,6 +121,23 @@ public class RaceTests
     }
 
     [Fact]
+    public void AWreckKeepsItsReasonWhenTheFuelRunsOutAfterIt()
+    {
+        Load("Level1");
+        Wait(0.1f);
+        Wreck();
+        Get<Image>("FuelBar").fillAmount = 0;
+        Wait(3.1f);
+        PlayerPrefs.SetInt("TOTAL_CASH", 3000);
+        Click("ReviveScreen", "OnReviveButtonClicked");
+        Click("Shop", "Buy", "slowmotionspack5");
+        Wait(0.1f);
+        Assert.NotNull(Find("LevelFailedScreen"));
+        Assert.Equal("Destroyed", PlayerPrefs.GetString("LEVEL_FAILED_REASON"));
+        Assert.NotNull(Find("Exhaust"));
+    }
+
+    [Fact]
     public void LapsCountFinalLapAndRaceEndAndQuickenLaneChanges()
     {
         Load("Level1");
