@@ -389,7 +389,7 @@ public class OppOnCrashNew : MonoBehaviour
                 // point.
                 Quaternion rot = Quaternion.FromToRotation(Vector3.up, contact.normal);
                 Vector3 pos = contact.point;
-                GameObject explsn = Instantiate(gmCS.explosion, pos, rot) as GameObject;
+                Instantiate(gmCS.explosion, pos, rot);
                 OnPlayerHit();
             }
         }
