@@ -10,7 +10,7 @@ public class OppOnCrashCS : MonoBehaviour {
 
 	public bool FirstHitImpact;
 
-	int Temp;
+	int CrashNumber;
 	
 	Vector3 OrignalPosition;
 	Vector3 OrignalRotation;
@@ -62,32 +62,32 @@ public class OppOnCrashCS : MonoBehaviour {
 
 		if (FirstHitImpact) {
 
-			if (Temp == 1) {
+			if (CrashNumber == 1) {
 
 				transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, Time.deltaTime * 3);
 				transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, Time.deltaTime * 3);
 	
-			} else if (Temp == 2) {
+			} else if (CrashNumber == 2) {
 			
 				transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, Time.deltaTime * 3);
 				transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, Time.deltaTime * 3);
 
-			} else if (Temp == 3) {
+			} else if (CrashNumber == 3) {
 			
 				transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, Time.deltaTime * 3);
 				transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, Time.deltaTime * 3);
 
-			} else if (Temp == 4) {
+			} else if (CrashNumber == 4) {
 			
 				transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, Time.deltaTime * 3);
 				transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, Time.deltaTime * 3);
 
-			} else if (Temp == 5) {
+			} else if (CrashNumber == 5) {
 			
 				transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, Time.deltaTime * 3);
 				transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, Time.deltaTime * 3);
 
-			} else if (Temp == 6) {
+			} else if (CrashNumber == 6) {
 			
 				transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, Time.deltaTime * 3);
 				transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, Time.deltaTime * 3);
@@ -164,7 +164,7 @@ public class OppOnCrashCS : MonoBehaviour {
 		// Lane picks the drift offsets Update applies: -1 left, 1 right, 0 a random one of four.
 		if (ParentAI.CarLane == -1) {
 
-			Temp = 2;
+			CrashNumber = 2;
 
 		} else if (ParentAI.CarLane == 0) {
 
@@ -172,27 +172,27 @@ public class OppOnCrashCS : MonoBehaviour {
 
 			case 1:
 
-				Temp = 3;
+				CrashNumber = 3;
 
 				break;
 
 			case 2:
 
-				Temp = 4;
+				CrashNumber = 4;
 
 
 				break;
 
 			case 3:
 
-				Temp = 5;
+				CrashNumber = 5;
 
 
 				break;
 
 			case 4:
 
-				Temp = 6;
+				CrashNumber = 6;
 
 				break;
 
@@ -200,7 +200,7 @@ public class OppOnCrashCS : MonoBehaviour {
 
 		} else if (ParentAI.CarLane == 1) {
 
-			Temp = 1;
+			CrashNumber = 1;
 
 
 		}

@@ -15,7 +15,7 @@ public class OppOnCrashNew : MonoBehaviour
     /// <summary>
     /// Which crash offset pair (1 to 6) Update drifts the car along while FirstHitImpact is set.
     /// </summary>
-    int Temp;
+    int CrashNumber;
 
     Vector3 OrignalPosition;
     Vector3 OrignalRotation;
@@ -89,7 +89,7 @@ public class OppOnCrashNew : MonoBehaviour
 
         if (FirstHitImpact)
         {
-            if (Temp == 1)
+            if (CrashNumber == 1)
             {
                 // Lerping towards the current value plus an offset never converges; each frame
                 // moves about deltaTime * 3 of the offset, e.g. at 60 fps roughly 0.05 * (7, 2,
@@ -97,27 +97,27 @@ public class OppOnCrashNew : MonoBehaviour
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition1, Time.deltaTime * 3);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation1, Time.deltaTime * 3);
             }
-            else if (Temp == 2)
+            else if (CrashNumber == 2)
             {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition2, Time.deltaTime * 3);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation2, Time.deltaTime * 3);
             }
-            else if (Temp == 3)
+            else if (CrashNumber == 3)
             {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition3, Time.deltaTime * 3);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation3, Time.deltaTime * 3);
             }
-            else if (Temp == 4)
+            else if (CrashNumber == 4)
             {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition4, Time.deltaTime * 3);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation4, Time.deltaTime * 3);
             }
-            else if (Temp == 5)
+            else if (CrashNumber == 5)
             {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition5, Time.deltaTime * 3);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation5, Time.deltaTime * 3);
             }
-            else if (Temp == 6)
+            else if (CrashNumber == 6)
             {
                 transform.localPosition = Vector3.Lerp(transform.localPosition, transform.localPosition + CrashPosition6, Time.deltaTime * 3);
                 transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, transform.localEulerAngles + CrashRotation6, Time.deltaTime * 3);
@@ -320,7 +320,7 @@ public class OppOnCrashNew : MonoBehaviour
     {
         if (ParentAI.CarLane == -1)
         {
-            Temp = 2;
+            CrashNumber = 2;
         }
         else if (ParentAI.CarLane == 0)
         {
@@ -329,27 +329,27 @@ public class OppOnCrashNew : MonoBehaviour
             {
                 case 1:
 
-                    Temp = 3;
+                    CrashNumber = 3;
 
                     break;
 
                 case 2:
 
-                    Temp = 4;
+                    CrashNumber = 4;
 
 
                     break;
 
                 case 3:
 
-                    Temp = 5;
+                    CrashNumber = 5;
 
 
                     break;
 
                 case 4:
 
-                    Temp = 6;
+                    CrashNumber = 6;
 
                     break;
 
@@ -357,7 +357,7 @@ public class OppOnCrashNew : MonoBehaviour
         }
         else if (ParentAI.CarLane == 1)
         {
-            Temp = 1;
+            CrashNumber = 1;
         }
 
         FirstHitImpact = true;
