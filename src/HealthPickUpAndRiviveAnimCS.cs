@@ -14,7 +14,7 @@ public class HealthPickUpAndRiviveAnimCS : MonoBehaviour {
     public float BlinkingSpeedLight = 5;
     public float BlinkingSpeedDark = 5;
 
-    float temp;
+    float Alpha;
 
     public Game_Manager_CS GMCS;
 
@@ -25,7 +25,7 @@ public class HealthPickUpAndRiviveAnimCS : MonoBehaviour {
     {
         // Starting above MaxAlphaValue makes the first blink frame switch to reducing and fade
         // down.
-        temp = MaxAlphaValue+1;
+        Alpha = MaxAlphaValue+1;
         PlayerPrefs.SetInt("LOW_HEALTH", 0);
     }
 
@@ -81,26 +81,26 @@ public class HealthPickUpAndRiviveAnimCS : MonoBehaviour {
             BlinkingSpeedLight = 30;
             BlinkingSpeedDark = 60;
 
-            if (reducing == false && temp >= MaxAlphaValue)
+            if (reducing == false && Alpha >= MaxAlphaValue)
             {
                 reducing = true;
             }
-            else if (reducing == true && temp <= MinAlphaValue)
+            else if (reducing == true && Alpha <= MinAlphaValue)
             {
                 reducing = false;
             }
 
             if (reducing == true)
             {
-                temp -= BlinkingSpeedLight;
+                Alpha -= BlinkingSpeedLight;
             }
             else if (reducing == false)
             {
-                temp += BlinkingSpeedDark;
+                Alpha += BlinkingSpeedDark;
             }
 
             // Alpha is kept on a 0-255 scale and divided down to Unity's 0-1 colour range.
-            FaintColor.a = (temp / 255);
+            FaintColor.a = (Alpha / 255);
 
             MyImage.color = FaintColor;
         }
@@ -110,25 +110,25 @@ public class HealthPickUpAndRiviveAnimCS : MonoBehaviour {
             BlinkingSpeedLight = 10;
             BlinkingSpeedDark = 10;
 
-            if (reducing == false && temp >= MaxAlphaValue)
+            if (reducing == false && Alpha >= MaxAlphaValue)
             {
                 reducing = true;
             }
-            else if (reducing == true && temp <= MinAlphaValue)
+            else if (reducing == true && Alpha <= MinAlphaValue)
             {
                 reducing = false;
             }
 
             if (reducing == true)
             {
-                temp -= BlinkingSpeedLight;
+                Alpha -= BlinkingSpeedLight;
             }
             else if (reducing == false)
             {
-                temp += BlinkingSpeedDark;
+                Alpha += BlinkingSpeedDark;
             }
 
-            FaintColor.a = (temp / 255);
+            FaintColor.a = (Alpha / 255);
 
             MyImage.color = FaintColor;
         }
