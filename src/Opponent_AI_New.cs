@@ -78,8 +78,8 @@ print ("Shifting Forward!");
 Delay = true;
 gameObject.GetComponent<ObjectFollowCS>().enabled = false;
 Mover.Stop();
-        // Same wrap as before. For example, with max 101, shift 40 and the player at 90, the new
-        // point is 40 - 11 = 29.
+        // Same wrap as in Opponent_AI_CS. For example, with max 101, shift 40 and the player at 90,
+        // the new point is 40 - 11 = 29.
         if(PlayerMover.currentPoint > MaxWayPointNumber - ForwardShiftValue) {
             Mover.currentPoint = ForwardShiftValue - (MaxWayPointNumber - PlayerMover.currentPoint);
         } else {
